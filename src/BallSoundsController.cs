@@ -7,7 +7,7 @@ public class BallSoundsController : MonoBehaviour
 	public AudioClip[] blockerSounds;
 	public float minSoundPlay = 0.25f;
 	
-	private float lastPlay = 10.0f * -1;
+	private float lastPlay = -10.0f;
 	
 	public void OnCollisionEnter (Collision collision) 
 	{
