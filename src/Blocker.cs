@@ -46,11 +46,11 @@ public class Blocker : MonoBehaviour
 		moverTransform.position = myTransform.position;
 		moverJoint.connectedBody = myRigidbody;
 		
-		var allColliders = FindObjectsOfType(typeof(Collider));
+		var allColliders = FindObjectsOfType(typeof(Collider)) as Collider[];
 		for(int i = 0, l = allColliders.Length; i < l; i++)
 		{
-			if (((Collider)allColliders[i]).tag != "Soccer Ball" && allColliders[i] != collider) 	//non player colliders
-				Physics.IgnoreCollision( collider, (Collider)allColliders[i] , true);
+			if (allColliders[i].tag != "Soccer Ball" && allColliders[i] != collider) 	//non player colliders
+				Physics.IgnoreCollision( collider, allColliders[i] , true);
 		}
 	}
 	
@@ -63,7 +63,7 @@ public class Blocker : MonoBehaviour
 				myTouch = touch;
 		}
 		
-		if ((myTouch.phase == iPhoneTouchPhase.Moved))
+		if (myTouch.phase == iPhoneTouchPhase.Moved)
 		{
 			Ray moveRay = Camera.main.ScreenPointToRay(myTouch.position);
 			int plyrGdLayer = LayerMask.NameToLayer("Player Guide");
